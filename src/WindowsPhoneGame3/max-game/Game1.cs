@@ -1,7 +1,6 @@
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -283,7 +282,7 @@ namespace torvovo
                     spriteBatch.End();
                     break;
                 case GameState.Playing:
-                    spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.None, camera.transform);
+                    spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend, null, null, null, null, camera.transform);
                     spriteBatch.Draw(backgroundImage, backgroundPosition, Color.White);
                     map.Draw(spriteBatch, mapTexture1, mapTexture0, mapTexture2, mapTexture3, mapTexture4, mapTexture5, mapTexture6, mapTexture7, mapTexture8, mapTexture9, mapTexture10, mapTexture11, mapTexture12, mapTexture13, mapTexture14, mapTexture15, mapTexture16, mapTexture17, mapTexture18, mapTexture19, mapTexture20, mapTexture21, mapTexture22, mapTexture23, mapTexture24, mapTexture25, mapTexture26, mapTexture27);
                     player.Draw(spriteBatch);
