@@ -85,6 +85,8 @@ namespace torvovo
             Laadknoppen();
             Laadmenugeluiden();
             Laadachtergronden();
+            // textures op de game thread laden, de laadthreads halen ze daarna uit de cache
+            laadtextures();
             text = Content.Load<SpriteFont>("front");
             hud = Content.Load<SpriteFont>("Hud");
             difficulty = "Difficulty:";
@@ -405,11 +407,11 @@ namespace torvovo
         }
         private void Laadlevel1()
         {
-            map.LoadContent(Directory.GetCurrentDirectory() + "\\Map1.txt");
+            map.LoadContent(Path.Combine(Directory.GetCurrentDirectory(), "Map1.txt"));
         }
         private void Laadlevel2()
         { 
-            map.LoadContent(Directory.GetCurrentDirectory() + "\\Map2.txt");
+            map.LoadContent(Path.Combine(Directory.GetCurrentDirectory(), "Map2.txt"));
             player.CARROTATION = 0;
             player.carPositionx = 100;
             player.carPositiony = 450;
@@ -417,7 +419,7 @@ namespace torvovo
         }
         private void Laadlevel3()
         {
-            map.LoadContent(Directory.GetCurrentDirectory() + "\\Map3.txt");
+            map.LoadContent(Path.Combine(Directory.GetCurrentDirectory(), "Map3.txt"));
             player.CARROTATION = 0;
             player.carPositionx = 100;
             player.carPositiony = 450;
@@ -483,6 +485,7 @@ namespace torvovo
                 {
                     map.LEVEL = 1;
                     map.LEVENS = 3;
+                    Laadlvl1 = Laadlvl2 = Laadlvl3 = false;
                     CurrentGameState = GameState.Loading;
                 }
                 if (btnOptions.isClicked == true)
