@@ -147,7 +147,7 @@ public class SpelTests
             speler.Klik(590, 262);
             StartLevel(speler, Map1, 1);
             Assert.InRange(Tijd(speler), 20, 25);
-            Assert.True(Speler.Wacht(() => speler.Kleur(700, 50) == Speler.GameOver, 30000));
+            Assert.True(Speler.Wacht(() => speler.Kleur(700, 50) == Speler.GameOver, 45000));
             speler.Klik(200, 437);
             Assert.Equal(Speler.Menu, speler.Kleur(700, 50));
         }

@@ -23,7 +23,15 @@ sealed class Speler : IDisposable
     {
         var info = new ProcessStartInfo("dotnet", "torvovo.dll") { WorkingDirectory = AppContext.BaseDirectory };
         var speler = new Speler(Process.Start(info));
-        speler.WachtOpMenu();
+        try
+        {
+            speler.WachtOpMenu();
+        }
+        catch
+        {
+            speler.Dispose();
+            throw;
+        }
         return speler;
     }
 
@@ -44,7 +52,7 @@ sealed class Speler : IDisposable
 
     void WachtOpMenu()
     {
-        Wacht(() =>
+        bool menu = Wacht(() =>
         {
             venster = Voer("xdotool", "search --onlyvisible --pid " + proces.Id).Split('\n')[0].Trim();
             if (venster == "") return false;
@@ -53,6 +61,7 @@ sealed class Speler : IDisposable
             vensterY = maat["Y"];
             return maat["WIDTH"] == 800 && maat["HEIGHT"] == 600 && Kleur(10, 10) == Menu;
         }, 30000);
+        if (!menu) throw new TimeoutException("Het spel toont geen menu");
     }
 
     public bool Gestopt => proces.HasExited;
