@@ -24,6 +24,16 @@ public class SpelTests
         Assert.StartsWith("LEVEL:" + level + "TIME:", speler.Lees(660, 5, 140, 60));
     }
 
+    // Start, rijdt level 1 uit en kiest Next
+    static void RijNaarLevel2(Speler speler)
+    {
+        speler.Klik(590, 262);
+        StartLevel(speler, Map1, 1);
+        Assert.True(speler.Houd("Up", 15000, () => speler.Kleur(700, 50) == Speler.LevelGehaald));
+        speler.Klik(550, 437);
+        StartLevel(speler, Map2, 2);
+    }
+
     [Fact]
     public void StartToontHetMenu()
     {
@@ -113,11 +123,7 @@ public class SpelTests
     {
         using (var speler = Speler.Start())
         {
-            speler.Klik(590, 262);
-            StartLevel(speler, Map1, 1);
-            Assert.True(speler.Houd("Up", 15000, () => speler.Kleur(700, 50) == Speler.LevelGehaald));
-            speler.Klik(550, 437);
-            StartLevel(speler, Map2, 2);
+            RijNaarLevel2(speler);
             for (int levens = 2; levens >= 1; levens--)
             {
                 speler.Houd("Right", 500);
@@ -158,11 +164,7 @@ public class SpelTests
     {
         using (var speler = Speler.Start())
         {
-            speler.Klik(590, 262);
-            StartLevel(speler, Map1, 1);
-            Assert.True(speler.Houd("Up", 15000, () => speler.Kleur(700, 50) == Speler.LevelGehaald));
-            speler.Klik(550, 437);
-            StartLevel(speler, Map2, 2);
+            RijNaarLevel2(speler);
             Assert.True(speler.Houd("Up", 20000, () => speler.Kleur(700, 50) == Speler.LevelGehaald));
             speler.Klik(550, 437);
             StartLevel(speler, Map3, 3);

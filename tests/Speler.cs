@@ -105,12 +105,7 @@ sealed class Speler : IDisposable
         return gelukt;
     }
 
-    public int Kleur(int x, int y)
-    {
-        string uit = Voer("import", $"-window root -crop 1x1+{vensterX + x}+{vensterY + y} -depth 8 txt:-");
-        int i = uit.LastIndexOf('#');
-        return i < 0 ? -1 : Convert.ToInt32(uit.Substring(i + 1, 6), 16);
-    }
+    public int Kleur(int x, int y) => Rij(y)[x];
 
     // Eerste x in een rij (van links naar rechts, of van rechts naar links) met deze kleur, -1 als die er niet is
     public int Zoek(int kleur, int y, bool vanRechts = false)
