@@ -108,8 +108,8 @@ namespace WindowsGame2
 
             int x, y;
 
-            x = car.rectangle.X / 36;
-            y = car.rectangle.Y / 36;
+            x = car.rectangle.Center.X / 36;
+            y = car.rectangle.Center.Y / 36;
 
             // Probleem met rand geoplost
             y = Math.Max(0, Math.Min(y, map.Count - 1));

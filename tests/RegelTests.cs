@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using WindowsGame2;
 using Xunit;
@@ -62,14 +64,17 @@ public class OptiesTests
 [Collection("InProces")]
 public class RegelTests
 {
+    static readonly FieldInfo start = typeof(Geluid).GetField("_start", BindingFlags.NonPublic | BindingFlags.Instance);
+    readonly Speler speler;
     readonly torvovo.Game1 spel;
     readonly Car auto;
-    readonly Geluid crash, bonus, sirene, hek, plons, spijker;
+    readonly Geluid crash, bonus, sirene, hek, plons, spijker, toeter;
     double tijd = 10;
 
     public RegelTests(InProcesSpel inProces)
     {
-        spel = inProces.Speler.Spel;
+        speler = inProces.Speler;
+        spel = speler.Spel;
         auto = new Car(spel.Content.Load<Texture2D>("Game sprites/Auto"), new Vector2(100, 450), 100);
         Geluid Laad(string naam) => new Geluid(spel.Content.Load<SoundEffect>("Muziek/" + naam));
         crash = Laad("crashSound");
@@ -78,6 +83,7 @@ public class RegelTests
         hek = Laad("Woodsnap");
         plons = Laad("Splash");
         spijker = Laad("Spikestrip");
+        toeter = Laad("Horn");
     }
 
     Map Kaart(string rijen)
@@ -91,18 +97,19 @@ public class RegelTests
         return map;
     }
 
+    // Zet de auto midden op een tegel en doet een frame zoals Game1: eerst Car, dan Map
     void Rijd(Map map, int kolom, double seconden, int rij = 0)
     {
-        auto.rectangle.X = kolom * 36 + 10;
-        auto.rectangle.Y = rij * 36 + 10;
+        auto.carPosition = new Vector2(kolom * 36 + 18, rij * 36 + 18);
         tijd += seconden;
-        map.playerCollisionShizzle(new GameTime(TimeSpan.FromSeconds(tijd), TimeSpan.FromSeconds(seconden)), auto, crash, bonus, sirene, hek, plons, spijker);
+        var frame = new GameTime(TimeSpan.FromSeconds(tijd), TimeSpan.FromSeconds(seconden));
+        auto.Update(frame, toeter);
+        map.playerCollisionShizzle(frame, auto, crash, bonus, sirene, hek, plons, spijker);
     }
 
     // De geluiden die sinds de start gespeeld zijn (Geluid onthoudt wanneer het speelde)
     string Gespeeld()
     {
-        var start = typeof(Geluid).GetField("_start", BindingFlags.NonPublic | BindingFlags.Instance);
         var geluiden = new[] { ("crash", crash), ("bonus", bonus), ("sirene", sirene), ("hek", hek), ("plons", plons), ("spijker", spijker) };
         return string.Join(" ", geluiden.Where(g => (int)start.GetValue(g.Item2) != 0).Select(g => g.Item1));
     }
@@ -124,13 +131,17 @@ public class RegelTests
     [Fact]
     public void WaterKostEenLevenEnFinishGeeftHetVolgendeLevel()
     {
-        var map = Kaart("25 19");
+        // naar boven gedraaid steekt de auto niet over de tegel rechts van haar midden
+        var map = Kaart("3 25 19");
+        auto.CARROTATION = -MathHelper.PiOver2;
         Rijd(map, 0, 0.1);
+        Assert.Equal(3, map.LEVENS);
+        Rijd(map, 1, 0.1);
         Assert.Equal(2, map.LEVENS);
         Assert.True(map.DOOD);
         Assert.Equal("plons", Gespeeld());
         auto.HEALTH = 40;
-        Rijd(map, 1, 0.1);
+        Rijd(map, 2, 0.1);
         Assert.Equal(2, map.LEVEL);
         Assert.True(map.LEVELGEHAALD);
         Assert.Equal(100, auto.HEALTH);
@@ -186,5 +197,23 @@ public class RegelTests
         Assert.False(map.SPELVERLOREN);
         Rijd(map, 0, 0.6);
         Assert.True(map.SPELVERLOREN);
+    }
+
+    [Fact]
+    public void DeToeterKlinktHooguitEensPerSeconde()
+    {
+        var gespeeld = new List<int>();
+        speler.Houd("space", 5000, () =>
+        {
+            if (!Keyboard.GetState().IsKeyDown(Keys.Space)) return false;
+            for (int frame = 0; frame <= 90; frame++)
+            {
+                auto.Update(new GameTime(TimeSpan.FromSeconds(tijd + frame / 60.0), TimeSpan.FromSeconds(1 / 60.0)), toeter);
+                gespeeld.Add((int)start.GetValue(toeter));
+            }
+            return true;
+        });
+        // anderhalve seconde ingedrukt: twee keer, niet elk frame
+        Assert.Equal(2, gespeeld.Distinct().Count());
     }
 }

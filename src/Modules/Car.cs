@@ -35,7 +35,7 @@ namespace WindowsGame2
             rectangle = new Rectangle((int)carPosition.X, (int)carPosition.Y, texture.Width, texture.Height);
         }
 
-        public void Update(GameTime gameTime, SoundEffect effect)
+        public void Update(GameTime gameTime, Geluid effect)
         {
 
             KeyboardState state = Keyboard.GetState();
@@ -68,15 +68,15 @@ namespace WindowsGame2
 
             if (state.IsKeyDown(Keys.Space))
             {
-                effect.Play();
+                effect.Play(gameTime);
             }
 
             carPositionx = (int)carPosition.X;
             carPositiony = (int)carPosition.Y;
 
-            // met de rectangle de collision logic maken
-            rectangle.X = (int)carPosition.X + 25;
-            rectangle.Y = (int)carPosition.Y;
+            // met de rectangle de collision logic maken, de auto wordt om carPosition getekend
+            rectangle.X = (int)carPosition.X - rectangle.Width / 2;
+            rectangle.Y = (int)carPosition.Y - rectangle.Height / 2;
 
         }
         public void Draw(SpriteBatch spriteBatch)

@@ -38,8 +38,8 @@ namespace torvovo
         Car player;
         Camera camera;
         Texture2D levenTexture;
-        SoundEffect Toeter, Pop;
-        Geluid Crash ,Bonus,Sirene, Fence, Splash, Spike;
+        SoundEffect Pop;
+        Geluid Toeter, Crash ,Bonus,Sirene, Fence, Splash, Spike;
         Song mainmenuMusic, level1Music, loadMusic;
         bool Laadspel = false;
         bool Laadlvl1=false;
@@ -358,7 +358,7 @@ namespace torvovo
         private void laadgeluiden()
         {
             level1Music = Content.Load<Song>("Muziek/Backgroundmusiclvl1");
-            Toeter = Content.Load<SoundEffect>("Muziek/Horn");
+            Toeter = new Geluid(Content.Load<SoundEffect>("Muziek/Horn"));
             Crash = new Geluid(Content.Load<SoundEffect>("Muziek/crashSound"));
             Bonus = new Geluid(Content.Load<SoundEffect>("Muziek/pop"));
             Sirene = new Geluid(Content.Load<SoundEffect>("Muziek/Sirene"));
