@@ -82,7 +82,7 @@ namespace WindowsGame2
                 while (!sr.EndOfStream)
                 {
                     string line = sr.ReadLine().TrimEnd(' ');
-                    string[] tmp = line.TrimEnd(' ').Split(' ');
+                    string[] tmp = line.Split(' ');
 
                     for (int i = 0; i < tmp.Length; i++)
                         tempMap.Add(int.Parse(tmp[i]));
@@ -122,8 +122,8 @@ namespace WindowsGame2
                 // Speed bonus heeft hogere speed
                 if (speedBonus)
                 {
-                    float Acionltimer = (float)gameTime.ElapsedGameTime.TotalSeconds;
-                    timer -= Acionltimer;
+                    float speedTimer = (float)gameTime.ElapsedGameTime.TotalSeconds;
+                    timer -= speedTimer;
                     car.speed = 450;
                     if (timer <= 0)
                     {
@@ -163,8 +163,8 @@ namespace WindowsGame2
                 // Speed bonus heeft hogere speed
                 if (speedBonus)
                 {
-                    float Acionltimer = (float)gameTime.ElapsedGameTime.TotalSeconds;
-                    timer -= Acionltimer;
+                    float speedTimer = (float)gameTime.ElapsedGameTime.TotalSeconds;
+                    timer -= speedTimer;
                     car.speed = 700;
                     if (timer <= 0)
                     {
@@ -225,8 +225,8 @@ namespace WindowsGame2
                 // Speed bonus heeft hogere speed
                 if (speedBonus)
                 {
-                    float Acionltimer = (float)gameTime.ElapsedGameTime.TotalSeconds;
-                    timer -= Acionltimer;
+                    float speedTimer = (float)gameTime.ElapsedGameTime.TotalSeconds;
+                    timer -= speedTimer;
                     car.speed = 500;
                     if (timer <= 0)
                     {
