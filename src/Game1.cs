@@ -107,9 +107,7 @@ namespace torvovo
         protected override void Update(GameTime gameTime)
         {
             MouseState mouseState = Mouse.GetState();
-            GamePadState gamepde = GamePad.GetState(PlayerIndex.One);
-            GamePadButtons selectedButton = gamepde.Buttons;
-            if (selectedButton.Back == ButtonState.Pressed)
+            if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed)
             {
                 this.Exit();
             }
@@ -288,8 +286,7 @@ namespace torvovo
                     spriteBatch.Draw(backgroundImage, backgroundPosition, Color.White);
                     map.Draw(spriteBatch, mapTexture1, mapTexture0, mapTexture2, mapTexture3, mapTexture4, mapTexture5, mapTexture6, mapTexture7, mapTexture8, mapTexture9, mapTexture10, mapTexture11, mapTexture12, mapTexture13, mapTexture14, mapTexture15, mapTexture16, mapTexture17, mapTexture18, mapTexture19, mapTexture20, mapTexture21, mapTexture22, mapTexture23, mapTexture24, mapTexture25, mapTexture26, mapTexture27);
                     player.Draw(spriteBatch);
-                    float num = (float)(Math.Truncate(map.TIJDOVER * (100d)) / (100d));
-                    float rounded = (float)Math.Round(num,2);
+                    float rounded = (float)(Math.Truncate(map.TIJDOVER * 100d) / 100d);
                     spriteBatch.DrawString(hud,"TIME: " + rounded.ToString(),new Vector2(player.carPosition.X + 300,40),Color.White);
                     spriteBatch.DrawString(hud, "LEVEL: " + map.LEVEL.ToString(), new Vector2(player.carPosition.X + 300, 10), Color.White);
                     levenCheck();
@@ -646,7 +643,6 @@ namespace torvovo
                 backgroundgeluidThread.Join();
                 backgroundtexturesThread.Join();
                 LaadLevel3.Join();
-                Laadlvl3 = true;
             }
         }
         #endregion
